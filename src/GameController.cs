@@ -12,7 +12,7 @@ public class GameController : MonoBehaviour {
     /// <summary>
     /// 游戏状态
     /// </summary>
-    public enum PlayingState { Start, Playing, End };
+    public enum PlayingState { Ready, Playing, End };
     /// <summary>
     /// 当前游戏状态
     /// </summary>
@@ -61,7 +61,7 @@ public class GameController : MonoBehaviour {
 				animGameOver = gameOverImage.gameObject.GetComponent<Animator>();
 				// Other scripts read this static state; scoring display waits until
 				// OnStartButtonClick sets Playing.
-				playingState = PlayingState.Start;
+				playingState = PlayingState.Ready;
     }
     #endregion
 

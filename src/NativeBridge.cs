@@ -21,6 +21,8 @@ public struct EventParams
     }
 }
 
+public enum Platforms { ANDROID, IOS }
+
 /// <summary>
 /// 原生SDK的Unity调用桥
 /// </summary>
