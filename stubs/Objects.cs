@@ -74,6 +74,7 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         public void SendMessage(string method) { Engine.Send(this, method, null, false); }
 
         public static GameObject Find(string name)
