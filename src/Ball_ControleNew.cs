@@ -530,9 +530,7 @@ public class Ball_ControleNew : MonoBehaviour
     private float MoveBall_Vz;
     private void flickBall2()
     {
-        // The distance check compares startPoint, the 2D screen start of the other mode, not
-        // startPosition.
-        if (ballState == BALL_STATE_HOLD && Vector3.Distance(startPoint, endPosition) > 1.0f && endPosition.z > startPosition.z && startTime < endTime)
+        if (ballState == BALL_STATE_HOLD && Vector3.Distance(startPosition, endPosition) > 1.0f && endPosition.z > startPosition.z && startTime < endTime)
         {
             // Velocity is world displacement per second scaled by 0.8, and the sideways part is
             // cut to a quarter.
