@@ -142,7 +142,7 @@ public class UIController : MonoBehaviour
     public void OnSoundButtonClick()
     {
         //关掉静音
-        if (PlayerPrefs.GetString("RollerBall_sound") == "on")
+        if (PlayerPrefs.GetString("RollerBall_sound", "on") == "on")
         {
             Nativebridge.Instance.ReportAnalytics("Button", new EventParams("buttton","sound_off", "0", "rollingView"));//添加打点数据统计
 
