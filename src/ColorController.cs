@@ -217,7 +217,7 @@ public class ColorController : MonoBehaviour
         if (Input.GetKey(KeyCode.B))
         {
             cylinderTexturesSetNumber = 0;
-            PlayerPrefs.SetInt("CylinderTexturesSetNumber", cylinderTexturesSetNumber);
+            PlayerPrefs.SetInt("CylinderTexIndex", cylinderTexturesSetNumber);
             PlayerPrefs.SetString("ButtonOne", "Unlock");
             PlayerPrefs.SetString("ButtonTwo", "Lock");
             PlayerPrefs.SetString("ButtonThree", "Lock");
