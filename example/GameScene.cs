@@ -10,7 +10,7 @@ static partial class Scenes
 {
     static void GameScene()
     {
-        GameObject camera = Obj("Main Camera", null, 0, 1.8f, -4.1f, typeof(Camera), typeof(Animation), typeof(EnableCameraDepthInForward));
+        GameObject camera = Obj("MainCamera", null, 0, 1.8f, -4.1f, typeof(Camera), typeof(Animation), typeof(EnableCameraDepthInForward));
         camera.tag = "MainCamera";
         camera.transform.localRotation = Quaternion.Euler(25, 0, 0);
         Obj("BackGround", null, 0, 2, 6, typeof(BeijingScale_Change));

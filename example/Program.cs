@@ -137,6 +137,8 @@ static class Program
     static string Show(GameObject o)
     {
         var parts = new System.Collections.Generic.List<string> { "active " + o.activeSelf, "at " + o.transform.localPosition };
+        if (o.transform.parent != null) parts.Add("under " + o.transform.parent.name);
+        if (o.transform.localRotation.w < 0.99999f) parts.Add("turned " + o.transform.localRotation.eulerAngles);
         if (IsWidget(o)) parts.Add(InView(o) ? "in view" : "out of view");
         if (o.transform.localScale != Vector3.one) parts.Add("scale " + o.transform.localScale);
         if (Words(o) != null) parts.Add("text \"" + Words(o) + "\"");

@@ -20,7 +20,7 @@ static partial class Scenes
 
     static void SpiralGame()
     {
-        Obj("Main Camera", null, 0, 1, -5, typeof(Camera)).tag = "MainCamera";
+        Obj("MainCamera", null, 0, 1, -5, typeof(Camera)).tag = "MainCamera";
         GameObject manager = Obj("GameManager", null, 0, 0, 0, typeof(GameManager), typeof(ColorController));
         GameObject audio = Obj("AudioManager", null, 0, 0, 0, typeof(AudioSource), typeof(AudioSource), typeof(AudioManager));
         Build.Renderer<Renderer>(Obj("backGround", null, 0, 0, 10), new Material("backGround"));

@@ -1,12 +1,19 @@
 using System.Diagnostics;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Runs the start (example/) as a player would: a fresh process fed typed commands.</summary>
 static class Session
 {
     public const string MainMenu = "wait 3\n";
+    public const string Menu = "  MainScene_bg\n  MainScene_title\n  MainScene_classicbtn\n  MainScene_progressivebtn\n"
+        + "  MainScene_settingbtn\n  MainScene_paimingbtn\n  MainScene_ratebtn\n  MainScene_moregamebtn\n";
     public const string ClassicGame = MainMenu + "click MainScene_classicbtn\nclick ChooseScene_playbtn\nwait 2\n";
-    public const string ChallengeGame = MainMenu + "click MainScene_progressivebtn\nclick ChooseScene_playbtn\nwait 2\n";
+    /// <summary>The challenge's target flies in before play starts.</summary>
+    public const string ChallengeGame = MainMenu + "click MainScene_progressivebtn\nclick ChooseScene_playbtn\nwait 3.6\n";
+    public const string Spiral = MainMenu + "click MainScene_moregamebtn\nframes 1\n";
+    public const string Reward = "click UIController OnSeeVideoClick\nreward\n";
 
     public static string Run(string commands, string args = "")
     {
@@ -19,24 +26,24 @@ static class Session
         using Process process = Process.Start(start);
         process.StandardInput.Write(commands + "\n");
         process.StandardInput.Close();
-        string output = process.StandardOutput.ReadToEnd();
+        string output = process.StandardOutput.ReadToEnd().Replace("\r", "");
         process.WaitForExit();
         Assert.DoesNotContain("exception:", output);
         Assert.DoesNotContain("no active object", output);
-        return output.Replace("\r", "");
+        Assert.DoesNotContain("bad command", output);
+        return output;
     }
 
-    /// <summary>A throw that scores in the hole given, for each hole; 0.5 s later the next ball is there.</summary>
+    /// <summary>A throw that scores in each hole given; 0.5 s later the next ball is there.</summary>
     public static string Throws(params string[] holes)
     {
         return string.Concat(holes.Select(h => "swipe 240 100 240 400\ntrigger ScoreTrigger" + h + " ball1 exit\nwait 0.5\n"));
     }
 
     /// <summary>Nine throws into the hole given, then the camera's moves until the results show.</summary>
-    public static string NineThrows(string hole)
-    {
-        return Throws(Enumerable.Repeat(hole, 9).ToArray()) + "wait 2.5\n";
-    }
+    public static string NineThrows(string hole) { return Throws(Enumerable.Repeat(hole, 9).ToArray()) + "wait 2.5\n"; }
+
+    public static string Repeat(string commands, int times) { return string.Concat(Enumerable.Repeat(commands, times)); }
 
     /// <summary>What the last run of the given command printed.</summary>
     public static string Printed(this string output, string command)
@@ -46,6 +53,30 @@ static class Session
         int end = output.IndexOf("\n> ", at + 2);
         return output.Substring(at, (end < 0 ? output.Length : end + 1) - at);
     }
+
+    /// <summary>Every line that `show NAME` printed, in order.</summary>
+    public static string[] Shown(this string output, string name)
+    {
+        return output.Split('\n').Where(l => l.StartsWith(name + ": ")).ToArray();
+    }
+
+    /// <summary>The vector after the label in a line of `show`.</summary>
+    public static float[] Vector(this string line, string label)
+    {
+        Match m = Regex.Match(line, label + @" \(([-\d.E]+), ([-\d.E]+), ([-\d.E]+)\)");
+        Assert.True(m.Success, label + " in " + line);
+        return new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray();
+    }
+
+    /// <summary>The scores that the four digit meshes showed, one for each `show Title0` … `Title3`.</summary>
+    public static int[] Scores(this string output)
+    {
+        string[][] shown = Enumerable.Range(0, 4).Select(i => output.Shown("Title" + i)).ToArray();
+        return Enumerable.Range(0, shown[0].Length)
+            .Select(n => int.Parse(string.Concat(shown.Select(s => Regex.Match(s[n], @"title_tex(\d+)").Groups[1].Value)))).ToArray();
+    }
+
+    public const string ShowScore = "show Title0\nshow Title1\nshow Title2\nshow Title3\n";
 
     public static string Today { get { return DateTime.Now.ToString("dd/MM/yy"); } }
 }
