@@ -11,19 +11,19 @@ public class BeijingScale_Change : MonoBehaviour {
 	void Start () 
 	{
 		aspect = Camera.main.aspect;
-		if(aspect > 0.7)
+		if(aspect > 0.7f)
 		{
 			transform.localScale = new Vector3(1.3f,1.3f,1);
 		}
-		else if(aspect > 0.65)
+		else if(aspect > 0.65f)
 		{
 			transform.localScale = new Vector3(1.25f,1.25f,1);
 		}
-		else if(aspect > 0.6)
+		else if(aspect > 0.6f)
 		{
 			transform.localScale = new Vector3(1.2f,1.2f,1);
 		}
-		else if(aspect > 0.55)
+		else if(aspect > 0.55f)
 		{
 			transform.localScale = new Vector3(1.15f,1.15f,1);
 		}
