@@ -223,11 +223,15 @@ public class Global_Script : MonoBehaviour
                 if(Input.GetKeyDown(KeyCode.Q)){
                     Debug.Log("You press a Q, Sir!");
                 }
-                // R declines the revive. It returns to play with sureToDie set, so the next empty
-                // ball count goes straight to game over.
+                // R declines the revive. Its panel and countdown are cleared as the other button
+                // clears them, and play resumes with sureToDie set, so the next empty ball count
+                // goes straight to game over.
                 if(Input.GetKeyDown(KeyCode.R)){
                     GameState = gamestate_InGame;
                     sureToDie = true;
+                    timeSinceRevive = 0f;
+                    ReviveUIController.instance.revivePnl.gameObject.SetActive(false);
+                    break;
                 }
 
                 if(!ReviveUIController.instance.revivePnl.gameObject.activeSelf){
