@@ -12,7 +12,7 @@ static class Session
     public const string ClassicGame = MainMenu + "click MainScene_classicbtn\nclick ChooseScene_playbtn\nwait 2\n";
     /// <summary>The challenge's target flies in before play starts.</summary>
     public const string ChallengeGame = MainMenu + "click MainScene_progressivebtn\nclick ChooseScene_playbtn\nwait 3.6\n";
-    public const string Spiral = MainMenu + "click MainScene_moregamebtn\nframes 1\n";
+    public const string Spiral = MainMenu + "click MainScene_moregamebtn\nframes 2\n";
     public const string Reward = "click UIController OnSeeVideoClick\nreward\n";
 
     public static string Run(string commands, string args = "")
