@@ -43,6 +43,7 @@ static class Program
                     GameObject target = GameObject.Find(c[1]);
                     string method = c.Length > 2 ? c[2] : "OnClick";
                     if (target == null) Console.WriteLine("no active object " + c[1]);
+                    else if (IsWidget(target) && !InView(target)) Console.WriteLine("out of view: " + c[1]);
                     else if (!Engine.Message(target, method)) Console.WriteLine(c[1] + " has no " + method);
                     Frames(1);
                     break;

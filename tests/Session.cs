@@ -30,6 +30,7 @@ static class Session
         process.WaitForExit();
         Assert.DoesNotContain("exception:", output);
         Assert.DoesNotContain("no active object", output);
+        Assert.DoesNotContain("out of view:", output);
         Assert.DoesNotContain("bad command", output);
         return output;
     }
@@ -42,6 +43,12 @@ static class Session
 
     /// <summary>Nine throws into the hole given, then the camera's moves until the results show.</summary>
     public static string NineThrows(string hole) { return Throws(Enumerable.Repeat(hole, 9).ToArray()) + "wait 2.5\n"; }
+
+    /// <summary>Opens the sphere or cylinder shop; the clip that slides it into view moves nothing here.</summary>
+    public static string Shop(string shop)
+    {
+        return "click UIController Select" + char.ToUpper(shop[0]) + shop.Substring(1) + "\nmove " + shop + "SelectionImage 0 0 0\n";
+    }
 
     public static string Repeat(string commands, int times) { return string.Concat(Enumerable.Repeat(commands, times)); }
 

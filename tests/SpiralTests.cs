@@ -13,8 +13,8 @@ public class SpiralTests
     public void StartIsReadyWithABouncingBallAThemeAndTheSavedSkinAndCoins()
     {
         string output = Run("seed 1\n" + Spiral + "show Sphere\nshow cylinder01\nshow helix1\nshow helix301\nshow backGround\n"
-            + "show fogImage\nshow gameFogImage\nclick UIController SelectCylinder\nclick CylinderBtn0 OnCylinderButtonClick\nshow helix1\n"
-            + Repeat(Reward, 5) + "click Sphere1 OnSphereButtonClick\nclick UIController OnRestartButtonClick\nframes 1\nshow Sphere\nshow coinsNumberText\n");
+            + "show fogImage\nshow gameFogImage\n" + Shop("cylinder") + "click CylinderBtn0 OnCylinderButtonClick\nshow helix1\n"
+            + Repeat(Reward, 5) + Shop("sphere") + "click Sphere1 OnSphereButtonClick\nclick UIController OnRestartButtonClick\nframes 1\nshow Sphere\nshow coinsNumberText\n");
 
         Assert.True(output.Shown("Sphere")[0].Vector("velocity")[1] > 0.5f);
         string theme = Theme(output.Shown("helix1")[0]);
@@ -76,11 +76,11 @@ public class SpiralTests
     [Fact]
     public void ShopPanelsOpenAndCloseAndSkinsAreBoughtOrSelected()
     {
-        string output = Run(Spiral + Repeat(Reward, 4) + "click UIController SelectSphere\nmove sphereSelectionImage 0 0 0\nshow Sphere1\n"
+        string output = Run(Spiral + Repeat(Reward, 4) + Shop("sphere") + "show Sphere1\n"
             + "click Sphere1 OnSphereButtonClick\nshow coinsNumberText\nshow sphereLock1\nshow sphereSelected1\nshow Sphere\n"
             + "click Sphere2 OnSphereButtonClick\nshow sphereLock2\nclick Sphere0 OnSphereButtonClick\nshow sphereSelected0\nshow Sphere\n"
             + "key Escape\nwait 1\nshow sphereSelectionImage\nmove sphereSelectionImage 0 2000 0\n"
-            + "click UIController SelectCylinder\nmove cylinderSelectionImage 0 0 0\nclick UIController OnCylinderBackClick\nwait 1\n"
+            + Shop("cylinder") + "click UIController OnCylinderBackClick\nwait 1\n"
             + "show cylinderSelectionImage\nprefs\n");
 
         Assert.Contains("native: showBannerAd_JALBEVIA False", output.Printed("click UIController SelectSphere"));
