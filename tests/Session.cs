@@ -52,14 +52,16 @@ static class Session
 
     public static string Repeat(string commands, int times) { return string.Concat(Enumerable.Repeat(commands, times)); }
 
-    /// <summary>What the last run of the given command printed.</summary>
-    public static string Printed(this string output, string command)
+    /// <summary>What each run of the given command printed, in order.</summary>
+    public static string[] PrintedAll(this string output, string command)
     {
-        int at = output.LastIndexOf("> " + command + "\n");
-        Assert.True(at >= 0, "no command " + command);
-        int end = output.IndexOf("\n> ", at + 2);
-        return output.Substring(at, (end < 0 ? output.Length : end + 1) - at);
+        string[] runs = output.Split("> " + command + "\n").Skip(1).Select(r => "> " + command + "\n" + Regex.Match(r, @"^(?:(?!> ).*\n)*").Value).ToArray();
+        Assert.True(runs.Length > 0, "no command " + command);
+        return runs;
     }
+
+    /// <summary>What the last run of the given command printed.</summary>
+    public static string Printed(this string output, string command) { return output.PrintedAll(command).Last(); }
 
     /// <summary>Every line that `show NAME` printed, in order.</summary>
     public static string[] Shown(this string output, string name)
