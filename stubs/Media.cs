@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's assets and players (Texture, Material, Sprite, AudioClip,
 // Renderer, TrailRenderer, AudioSource, Animation, Animator): plain. Art is blank, only named. A
-// sound that starts on a source that is not muted is reported to the host; an Animation clip plays
+// sound that starts is reported to the host, marked when its source is muted; an Animation clip plays
 // for one second of game time and moves nothing; an Animator keeps the triggers it is given.
 using System.Collections.Generic;
 
@@ -56,7 +56,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip oneShot) { Report(oneShot); }
         public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; }
-        void Report(AudioClip played) { if (!mute && played != null) Engine.Output("sound: " + played.name); }
+        void Report(AudioClip played) { if (played != null) Engine.Output("sound: " + played.name + (mute ? " (muted)" : "")); }
     }
 
     public class Animation : Behaviour
