@@ -32,6 +32,18 @@ static class Build
         return go;
     }
 
+    /// <summary>The sound, gravity and handling rows, each with its on and off buttons at one spot.</summary>
+    public static void Toggles(GameObject root, string prefix, Type[] on, Type[] off)
+    {
+        string[] rows = { "sound", "gravity", "handling" };
+        for (int i = 0; i < 3; i++)
+        {
+            Widget(prefix + rows[i], root, Off - 100, 150 - 120 * i);
+            Widget(prefix + rows[i] + "onbtn", root, Off + 100, 150 - 120 * i, on[i]);
+            Widget(prefix + rows[i] + "offbtn", root, Off + 100, 150 - 120 * i, off[i]);
+        }
+    }
+
     /// <summary>A uGUI element: a RectTransform with the given components.</summary>
     public static GameObject Ui(string name, GameObject parent, float x, float y, params Type[] types)
     {

@@ -46,15 +46,8 @@ static partial class Scenes
         Widget("pause_btn", root, 200, 350, typeof(pausebtn_Script));
         Widget("pause_bg", root, Off, 0);
         Widget("pause_blackbg", root, Off, 0);
-        string[] rows = { "sound", "gravity", "handling" };
-        Type[] on = { typeof(pause_soundonbtn), typeof(pause_gravityonbtn), typeof(pause_trailonbtn) };
-        Type[] off = { typeof(pause_soundoffbtn), typeof(pause_gravityoffbtn), typeof(pause_trailoffbtn) };
-        for (int i = 0; i < 3; i++)
-        {
-            Widget("pause_" + rows[i], root, Off - 100, 150 - 120 * i);
-            Widget("pause_" + rows[i] + "onbtn", root, Off + 100, 150 - 120 * i, on[i]);
-            Widget("pause_" + rows[i] + "offbtn", root, Off + 100, 150 - 120 * i, off[i]);
-        }
+        Toggles(root, "pause_", new[] { typeof(pause_soundonbtn), typeof(pause_gravityonbtn), typeof(pause_trailonbtn) },
+            new[] { typeof(pause_soundoffbtn), typeof(pause_gravityoffbtn), typeof(pause_trailoffbtn) });
         Widget("pause_continuebtn", root, Off, -220, typeof(pause_continuebtn));
         Widget("pause_menubtn", root, Off, -320, typeof(pause_menubtn));
 

@@ -43,15 +43,8 @@ static partial class Scenes
         Widget("SettingScene_bg", root, Off, 0);
         Widget("SettingScene_blackbg", root, Off, 0);
         Widget("SettingScene_backbtn", root, Off - 180, 330, typeof(SettingScene_backbtn));
-        string[] rows = { "sound", "gravity", "handling" };
-        Type[] on = { typeof(Sound_onbtn), typeof(Gravity_onbtn), typeof(Trail_onbtn) };
-        Type[] off = { typeof(Sound_offbtn), typeof(Gravity_offbtn), typeof(Trail_offbtn) };
-        for (int i = 0; i < 3; i++)
-        {
-            Widget("SettingScene_" + rows[i], root, Off - 100, 150 - 120 * i);
-            Widget("SettingScene_" + rows[i] + "onbtn", root, Off + 100, 150 - 120 * i, on[i]);
-            Widget("SettingScene_" + rows[i] + "offbtn", root, Off + 100, 150 - 120 * i, off[i]);
-        }
+        Toggles(root, "SettingScene_", new[] { typeof(Sound_onbtn), typeof(Gravity_onbtn), typeof(Trail_onbtn) },
+            new[] { typeof(Sound_offbtn), typeof(Gravity_offbtn), typeof(Trail_offbtn) });
 
         Widget("ChooseScene_bg", root, Off, 0);
         Widget("ChooseScene_playbtn", root, Off, -250, typeof(ChooseScene_playbtn_Script));
