@@ -44,7 +44,7 @@ static class Program
                     string method = c.Length > 2 ? c[2] : "OnClick";
                     if (target == null) Console.WriteLine("no active object " + c[1]);
                     else if (IsWidget(target) && !InView(target)) Console.WriteLine("out of view: " + c[1]);
-                    else if (!Engine.Message(target, method)) Console.WriteLine(c[1] + " has no " + method);
+                    else target.SendMessage(method);
                     Frames(1);
                     break;
                 }
@@ -91,7 +91,7 @@ static class Program
                     break;
                 }
             case "reward":
-                Engine.Message(GameObject.Find("Nativebridge"), "Callback_RewardAd");
+                GameObject.Find("Nativebridge").SendMessage("Callback_RewardAd");
                 Frames(1);
                 break;
             case "show":

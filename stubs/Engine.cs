@@ -15,8 +15,8 @@ namespace UnityEngine
         /// <summary>Receives each Debug.Log line, native call, sound and scene load.</summary>
         public static Action<string> Output = Console.WriteLine;
         public static bool QuitRequested { get; internal set; }
-        public static int FrameCount { get; private set; }
-        public const float FrameTime = 0.02f;
+        static int FrameCount;
+        const float FrameTime = 0.02f;
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
@@ -77,9 +77,6 @@ namespace UnityEngine
         public static void SetTouch(Vector2? position, TouchPhase phase) { Input.SetTouch(position, phase); }
         public static void SetTilt(float x) { Input.acceleration = new Vector3(x, 0, 0); }
         public static IEnumerable<KeyValuePair<string, object>> SavedPrefs() { return PlayerPrefs.values.OrderBy(p => p.Key); }
-
-        /// <summary>A tap or a button's wiring: the method goes to the object's components.</summary>
-        public static bool Message(GameObject o, string method) { return Send(o, method, null, false); }
 
         /// <summary>Physics reports a trigger or a collision to both objects.</summary>
         public static void Contact(GameObject a, GameObject b, string message)

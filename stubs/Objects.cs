@@ -25,7 +25,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name; }
 
         public static void Destroy(Object o) { Engine.Destroy(o); }
         public static void DontDestroyOnLoad(Object o) { Engine.KeepOnLoad(o); }
@@ -43,7 +42,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] componentTypes)
         {
             this.name = name;
@@ -75,7 +73,11 @@ namespace UnityEngine
         }
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-        public void SendMessage(string method) { Engine.Send(this, method, null, false); }
+        /// <summary>Calls the method on each of the object's scripts; like the engine, says so when none has it.</summary>
+        public void SendMessage(string method)
+        {
+            if (!Engine.Send(this, method, null, false)) Engine.Output("SendMessage " + method + " has no receiver!");
+        }
 
         public static GameObject Find(string name)
         {
@@ -94,7 +96,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string method) { gameObject.SendMessage(method); }
         internal Component Copy() { return (Component)MemberwiseClone(); }
     }
 
@@ -128,7 +129,7 @@ namespace UnityEngine
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get { return parentField; } set { SetParent(value); } }
+        public Transform parent { get { return parentField; } }
         public void SetParent(Transform newParent)
         {
             Vector3 p = position;
@@ -164,11 +165,7 @@ namespace UnityEngine
     /// <summary>A uGUI transform: its anchored position is its local x and y.</summary>
     public sealed class RectTransform : Transform
     {
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
+        public Vector2 anchoredPosition { get { return localPosition; } }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

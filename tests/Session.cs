@@ -31,6 +31,7 @@ static class Session
         Assert.DoesNotContain("exception:", output);
         Assert.DoesNotContain("no active object", output);
         Assert.DoesNotContain("out of view:", output);
+        Assert.DoesNotContain("has no receiver", output);
         Assert.DoesNotContain("bad command", output);
         return output;
     }
