@@ -91,8 +91,8 @@ public class PlayTests
                 "Center_guaijiao", "Center_guaijiao") + "wait 2.5\nscreen\nclick Congratulation_continuebtn\nwait 1.1\nshow GoalThree0\nwait 2.5\n"
             + Throws("Left_100", "Left_100", "Right_100", "Right_100", "Center_guaijiao", "Center_guaijiao", "Center_guaijiao",
                 "Center_guaijiao", "Center_guaijiao") + "wait 2.5\nshow nextgoal_label\nprefs\nclick Congratulation_continuebtn\nwait 3.6\n"
-            + NineThrows("Center_guaijiao") + "key R\nwait 2.5\nscreen\nclick GameOver_exitbtn\nframes 1\nclick MainScene_progressivebtn\n"
-            + "click ChooseScene_playbtn\nwait 1.1\nshow GoalThree0\n");
+            + NineThrows("Center_guaijiao") + "key R\nwait 2.5\nscreen\nclick GameOver_newgamebtn\nwait 1.1\nshow GoalThree0\nwait 2.5\n"
+            + NineThrows("Center_guaijiao") + "key R\nwait 2.5\nclick GameOver_exitbtn\nframes 1\nscreen\n");
 
         Assert.Equal(new[] { "Goal_scoretex3", "Goal_scoretex0", "Goal_scoretex0" },
             new[] { 0, 1, 2 }.Select(i => output.Shown("GoalThree" + i)[0].Split("texture ")[1]));
@@ -103,10 +103,13 @@ public class PlayTests
         Assert.Contains("text \"500\"", output.Printed("show nextgoal_label"));
         Assert.Contains("  RollerBestScore = 400\n", output.Printed("prefs"));
         Assert.Equal("> screen\n  gameoveroffset\n  yourscore_label \"0\"\n  progressive_alltimehighscore_label \"500\"\n"
-            + "  Progressive_gameover_highScore\n  GameOver_newgamebtn\n  GameOver_exitbtn\n", output.Printed("screen"));
-        Assert.Contains("native: showInterstitialAd_JALBEVIA", output.Printed("wait 2.5"));
+            + "  Progressive_gameover_highScore\n  GameOver_newgamebtn\n  GameOver_exitbtn\n", output.PrintedAll("screen")[1]);
+        int declined = output.IndexOf("> key R\n");
+        Assert.Contains("native: showInterstitialAd_JALBEVIA", output.Substring(declined, output.IndexOf("> screen\n", declined) - declined));
+        Assert.Contains("\"target_name\":\"playagain\"", output.Printed("click GameOver_newgamebtn"));
+        Assert.Contains("texture Goal_scoretex3", output.Shown("GoalThree0")[2]);
         Assert.Contains("scene: MainScene", output.Printed("click GameOver_exitbtn"));
-        Assert.Contains("texture Goal_scoretex3", output.Printed("show GoalThree0"));
+        Assert.Equal("> screen\n" + Menu, output.Printed("screen"));
     }
 
     [Fact]

@@ -35,12 +35,16 @@ public class SpiralTests
     public void PlayTurnsTheTowerSpawnsBlocksAndCoinsAndTheBallJumps()
     {
         string output = Run("seed 1\n" + Spiral + Start + "show startPnl\nwait 0.6\nshow Blocks(Clone)\nwait 0.15\nshow Blocks(Clone)\n"
-            + "show Spiral\nwait 0.4\nshow Coins(Clone)\nwait 0.1\nshow Coins(Clone)\nshow Sphere\nkey F\nshow Sphere\n"
+            + "show Spiral\nwait 0.4\nshow Coins(Clone)\nwait 0.1\nshow Coins(Clone)\ntrigger Boundary Blocks(Clone) exit\nwait 0.5\n"
+            + "show Blocks(Clone)\nwait 0.4\nshow Blocks(Clone)\nshow Sphere\nkey F\nshow Sphere\n"
             + "trigger Sphere BounceQuad enter\nswipe 240 400 240 400 0.02\nshow Sphere\n");
 
         Assert.Contains("native: showBannerAd_JALBEVIA False", output.Printed(Start.Trim()));
         Assert.Contains("active False", output.Printed("show startPnl"));
-        Assert.Equal(new[] { "no object Blocks(Clone)", "no object Coins(Clone)" }, output.Split('\n').Where(l => l.StartsWith("no object")));
+        // The first block comes after 0.7 s, a coin 0.5 s after it, the next block 1.1 to 1.4 s after the first.
+        Assert.Equal(new[] { "no object Blocks(Clone)", "no object Coins(Clone)", "no object Blocks(Clone)" },
+            output.Split('\n').Where(l => l.StartsWith("no object")));
+        Assert.Equal(2, output.Shown("Blocks(Clone)").Length);
         Assert.Matches("under cylinder0[123]", output.Shown("Blocks(Clone)")[0]);
         Assert.Matches("under cylinder0[123]", output.Shown("Coins(Clone)")[0]);
         Assert.InRange(output.Printed("show Spiral").Vector("at")[1], 0.4f, 0.6f);
