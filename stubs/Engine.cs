@@ -15,7 +15,7 @@ namespace UnityEngine
         /// <summary>Receives each Debug.Log line, native call, sound and scene load.</summary>
         public static Action<string> Output = Console.WriteLine;
         public static bool QuitRequested { get; internal set; }
-        static int FrameCount;
+        static int frameCount;
         const float FrameTime = 0.02f;
 
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -56,7 +56,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            FrameCount++;
+            frameCount++;
             Time.deltaTime = FrameTime * Time.timeScale;
             now += Time.deltaTime;
             RunStarts();
@@ -235,7 +235,7 @@ namespace UnityEngine
         {
             if (!r.body.MoveNext()) return false;
             r.wake = now + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
-            r.wakeFrame = FrameCount + 1;
+            r.wakeFrame = frameCount + 1;
             return true;
         }
 
@@ -244,7 +244,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToList())
             {
                 if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
-                if (FrameCount < r.wakeFrame || now < r.wake - 1e-6) continue;
+                if (frameCount < r.wakeFrame || now < r.wake - 1e-6) continue;
                 if (!Advance(r)) routines.Remove(r);
             }
         }
