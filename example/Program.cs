@@ -91,7 +91,7 @@ static class Program
                     break;
                 }
             case "reward":
-                GameObject.Find("Nativebridge").SendMessage("Callback_RewardAd");
+                GameObject.Find("Nativebridge")?.SendMessage("Callback_RewardAd");
                 Frames(1);
                 break;
             case "show":
