@@ -32,16 +32,28 @@ static class Build
         return go;
     }
 
-    /// <summary>The sound, gravity and handling rows, each with its on and off buttons at one spot.</summary>
+    /// <summary>
+    /// The sound, gravity and handling rows, each with its on and off buttons at one spot; each
+    /// button's script holds the other button of its pair.
+    /// </summary>
     public static void Toggles(GameObject root, string prefix, Type[] on, Type[] off)
     {
         string[] rows = { "sound", "gravity", "handling" };
         for (int i = 0; i < 3; i++)
         {
             Widget(prefix + rows[i], root, Off - 100, 150 - 120 * i);
-            Widget(prefix + rows[i] + "onbtn", root, Off + 100, 150 - 120 * i, on[i]);
-            Widget(prefix + rows[i] + "offbtn", root, Off + 100, 150 - 120 * i, off[i]);
+            GameObject onButton = Widget(prefix + rows[i] + "onbtn", root, Off + 100, 150 - 120 * i, on[i]);
+            GameObject offButton = Widget(prefix + rows[i] + "offbtn", root, Off + 100, 150 - 120 * i, off[i]);
+            Pair(onButton, offButton);
+            Pair(offButton, onButton);
         }
+    }
+
+    static void Pair(GameObject button, GameObject other)
+    {
+        foreach (MonoBehaviour script in button.GetComponents<MonoBehaviour>())
+            foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType == typeof(GameObject)))
+                field.SetValue(script, other);
     }
 
     /// <summary>A uGUI element: a RectTransform with the given components.</summary>

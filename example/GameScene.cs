@@ -111,11 +111,5 @@ static partial class Scenes
         judge.star = star;
         judge.pausebtn = Get<UITexture>("pause_btn");
         judge.pausebtn_tex = Textures("pausebtn_tex", 5);
-        Get<pause_soundonbtn>("pause_soundonbtn").soundoffbtn = Named("pause_soundoffbtn");
-        Get<pause_soundoffbtn>("pause_soundoffbtn").soundonbtn = Named("pause_soundonbtn");
-        Get<pause_gravityonbtn>("pause_gravityonbtn").gravityoff = Named("pause_gravityoffbtn");
-        Get<pause_gravityoffbtn>("pause_gravityoffbtn").gravityon = Named("pause_gravityonbtn");
-        Get<pause_trailonbtn>("pause_handlingonbtn").trailoff = Named("pause_handlingoffbtn");
-        Get<pause_trailoffbtn>("pause_handlingoffbtn").trailon = Named("pause_handlingonbtn");
     }
 }

@@ -87,12 +87,6 @@ static partial class Scenes
             Get<ItemClick_Script>("Scene" + i).cam_choose = chooser;
             Get<ItemClick_Script>("Scene" + i).ChooseScene_backbtn_pos = backbtn;
         }
-        Get<Sound_onbtn>("SettingScene_soundonbtn").soundoff = Named("SettingScene_soundoffbtn");
-        Get<Sound_offbtn>("SettingScene_soundoffbtn").soundon = Named("SettingScene_soundonbtn");
-        Get<Gravity_onbtn>("SettingScene_gravityonbtn").gravityoff = Named("SettingScene_gravityoffbtn");
-        Get<Gravity_offbtn>("SettingScene_gravityoffbtn").gravityon = Named("SettingScene_gravityonbtn");
-        Get<Trail_onbtn>("SettingScene_handlingonbtn").trailoff = Named("SettingScene_handlingoffbtn");
-        Get<Trail_offbtn>("SettingScene_handlingoffbtn").trailon = Named("SettingScene_handlingonbtn");
         Get<PaimingBtn_Script>("MainScene_paimingbtn").score_label = All<UILabel>("score_label", 8);
         Get<PaimingBtn_Script>("MainScene_paimingbtn").date_label = All<UILabel>("date_label", 8);
     }
