@@ -243,7 +243,6 @@ namespace UnityEngine
         {
             foreach (Routine r in routines.ToList())
             {
-                if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
                 if (frameCount < r.wakeFrame || now < r.wake - 1e-6) continue;
                 if (!Advance(r)) routines.Remove(r);
             }
@@ -259,7 +258,7 @@ namespace UnityEngine
             foreach (Invocation i in invocations.Where(i => now >= i.due - 1e-6).ToList())
             {
                 invocations.Remove(i);
-                if (!i.owner.destroyed) Call(i.owner, i.method, null);
+                Call(i.owner, i.method, null);
             }
         }
 
@@ -272,15 +271,16 @@ namespace UnityEngine
                 else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
             }
             doomed.Clear();
-            objects.RemoveAll(o => o.destroyed);
-            routines.RemoveAll(r => r.owner.destroyed);
-            invocations.RemoveAll(i => i.owner.destroyed);
             AsyncOperation load = loads.FirstOrDefault(l => l.allowSceneActivation);
             if (load != null)
             {
                 loads.Clear();
                 LoadScene(load.scene);
             }
+            // Coroutines stop and Invoke calls drop with their object; deactivation stops coroutines at once.
+            objects.RemoveAll(o => o.destroyed);
+            routines.RemoveAll(r => r.owner.destroyed);
+            invocations.RemoveAll(i => i.owner.destroyed);
         }
     }
 }
