@@ -733,7 +733,7 @@ public class Ball_ControleNew : MonoBehaviour
         float v0 = transform.GetComponent<Rigidbody>().velocity.z;
 
         // 计算出小球第一次与滑道碰撞的时间  
-        float tc = (passBox.position.z - lastFramePos.position.z) / v0;
+        float tc = t - (lastFramePos.position.z - passBox.position.z) / v0;
 
         // 计算出小球在空中飞行的时间  
         float delta = t - tc;
@@ -741,8 +741,8 @@ public class Ball_ControleNew : MonoBehaviour
         float cosValue = Mathf.Abs(Mathf.Cos(Mathf.Deg2Rad * railWay.transform.rotation.eulerAngles.x));
 
         float sinValue = Mathf.Abs(Mathf.Sin(Mathf.Deg2Rad * railWay.transform.rotation.eulerAngles.x));
-        // lastFramePos is the same live transform, so this reads the current position, not the
-        // previous frame's.
+        // lastFramePos is the same live transform, already past passBox, so tc above is counted
+        // back from the current position.
         float y = v0 * delta - Physics.gravity.y * cosValue * delta * delta;
 
         transform.position = new Vector3(

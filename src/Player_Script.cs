@@ -310,7 +310,8 @@ public class Player_Script : MonoBehaviour {
 		vel_z = GetComponent<Rigidbody>().velocity.z;
 		float boxHeight = passbox.transform.position.z - lastFramePos.transform.position.z;
 		// Divides by the forward speed, so a zero z speed would give an infinite or NaN time.
-		float t_Elapsed = boxHeight / vel_z;
+		// lastFramePos is this live object, already past the box, so the step's time is added back.
+		float t_Elapsed = deltTot + boxHeight / vel_z;
 		float Timespan = deltTot - t_Elapsed;
 		
 		// The ramp tilt comes from its x rotation and splits the motion into height and depth

@@ -11,13 +11,17 @@ public class PlayTests
     public void ClassicGameThrowsNineBallsOneAtATimeAndShowsTheScoreBoard()
     {
         string output = Run(MainMenu + "click MainScene_classicbtn\nclick ChooseScene_playbtn\nframes 1\nshow MainCamera\nwait 1.5\n"
-            + "show ball1\nswipe 240 100 240 400\nshow ball1\nshow ball2\nshow Title5\ntrigger ScoreTriggerCenter_20 ball1 exit\nwait 0.5\n"
+            + "show ball1\nswipe 240 100 240 400\nshow ball1\nshow ball2\nshow Title5\n" + Repeat("frames 1\nshow ball1\n", 20)
+            + "trigger ScoreTriggerCenter_20 ball1 exit\nwait 0.5\n"
             + "show ball2\n" + Throws(Enumerable.Repeat("Center_20", 8).ToArray()) + "wait 2.5\nscreen\nprefs\n");
 
         Assert.Contains("animation MoveBack playing", output.Printed("show MainCamera"));
         Assert.Equal(0, output.Shown("ball1")[0].Vector("velocity")[2]);
         Assert.Equal(9.1f, output.Shown("ball1")[1].Vector("velocity")[2], 3);
         Assert.Contains("> show ball2\nno object ball2\n", output);
+        // Past the pass box the ball flies on from where it crossed: no frame outruns its speed.
+        float[] z = output.Shown("ball1").Skip(1).Select(l => l.Vector("at")[2]).ToArray();
+        Assert.All(z.Zip(z.Skip(1), (a, b) => b - a), step => Assert.InRange(step, 0, 9.1f * 0.02f + 0.001f));
         Assert.Contains("title_tex8", output.Printed("show Title5"));
         Assert.Single(output.Shown("ball2"));
         Assert.Equal("> screen\n" + string.Format(Results, 180, 180), output.Printed("screen"));
@@ -165,11 +169,14 @@ public class PlayTests
     [Fact]
     public void PlayerScriptThrowsWithClampedForcesAndPlaysItsSounds()
     {
-        string output = Run(ClassicGame + "swipe 240 100 240 400\nwait 0.1\nshow ball1\nshow Title5\ncollide ball1 Plane\nwait 0.5\n"
+        string output = Run(ClassicGame + "swipe 240 100 240 400\nwait 0.1\nshow ball1\nshow Title5\n" + Repeat("frames 1\nshow ball1\n", 20)
+            + "collide ball1 Plane\nwait 0.5\n"
             + "swipe 240 100 480 300\nwait 0.1\nshow ball2\nwait 1\nswipe 240 100 240 120 1\nwait 0.1\nshow ball3\n", "--ball Player_Script");
 
         Assert.Contains("sound: clips3", output.Printed("swipe 240 100 240 400"));
-        Assert.Equal(8.2f, output.Printed("show ball1").Vector("velocity")[2], 3);
+        Assert.Equal(8.2f, output.Shown("ball1")[0].Vector("velocity")[2], 3);
+        float[] z = output.Shown("ball1").Select(l => l.Vector("at")[2]).ToArray();
+        Assert.All(z.Zip(z.Skip(1), (a, b) => b - a), step => Assert.InRange(step, 0, 8.2f * 0.02f + 0.001f));
         Assert.Contains("title_tex8", output.Printed("show Title5"));
         Assert.Contains("sound: clips1", output.Printed("collide ball1 Plane"));
         float[] wide = output.Printed("show ball2").Vector("velocity");
