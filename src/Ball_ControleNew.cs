@@ -751,11 +751,11 @@ public class Ball_ControleNew : MonoBehaviour
             passBox.position.z + y * cosValue - BALL_RADIUS * sinValue
         );
 
-        // The y velocity gets the 0.95 factor and FLY_Z_SENSIVITY twice, once inside the
-        // expression and again by the multiply after it, while x and z get it once.
+        // The y velocity gets the 0.95 factor and FLY_Z_SENSIVITY, z gets FLY_Z_SENSIVITY, and x
+        // keeps its speed.
         transform.GetComponent<Rigidbody>().velocity = new Vector3(transform.GetComponent<Rigidbody>().velocity.x,
             (v0 - Physics.gravity.y * sinValue * delta) * sinValue * FLY_Z_SENSIVITY * 0.95f,
-            (v0 - Physics.gravity.y * sinValue * delta) * cosValue) * FLY_Z_SENSIVITY;
+            (v0 - Physics.gravity.y * sinValue * delta) * cosValue * FLY_Z_SENSIVITY);
 
         MoveBall_Vy = transform.GetComponent<Rigidbody>().velocity.y;
         MoveBall_Vz = transform.GetComponent<Rigidbody>().velocity.z;

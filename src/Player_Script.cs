@@ -324,7 +324,7 @@ public class Player_Script : MonoBehaviour {
 		transform.position = new Vector3 (curFramePos.transform.position.x, lastFramePos.transform.position.y+ boxVel_x*normalZ + BALL_RADIUS*normalX, passbox.transform.position.z+boxVel_x*normalX - BALL_RADIUS*normalZ);
 		pos = transform.position;
 		//Change Velocity
-		GetComponent<Rigidbody>().velocity = new Vector3 (GetComponent<Rigidbody>().velocity.x, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalZ*FLY_Z_SENSIVITY, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalX)*FLY_Z_SENSIVITY;
+		GetComponent<Rigidbody>().velocity = new Vector3 (GetComponent<Rigidbody>().velocity.x, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalZ*FLY_Z_SENSIVITY, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalX*FLY_Z_SENSIVITY);
 		velo = GetComponent<Rigidbody>().velocity;
 	}
 	
