@@ -147,8 +147,7 @@ public class UIController : MonoBehaviour
             Nativebridge.Instance.ReportAnalytics("Button", new EventParams("buttton","sound_off", "0", "rollingView"));//添加打点数据统计
 
             PlayerPrefs.SetString("RollerBall_sound", "off");//静音
-            // Both branches set SoundOn to true.
-            loading_Script.SoundOn = true; //用于回到主界面时判断静音变量
+            loading_Script.SoundOn = false; //用于回到主界面时判断静音变量
         }
         //打开静音
         else
