@@ -310,7 +310,7 @@ public class Global_Script : MonoBehaviour
                     // game starts without them.
                     scoreBoard_newHighScore.transform.localPosition = new Vector3(1,1,1);
                     Progressive_gameover_highScore.transform.localPosition = new Vector3(1,1,1);
-                    Progressive_gameover_highScore.transform.localPosition = new Vector3(1,1,1);
+                    Progressive_nextGoal_highScore.transform.localPosition = new Vector3(1,1,1);
                     GameState = gamestate_MoveCamera;
 
                     break;
