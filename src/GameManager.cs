@@ -44,8 +44,7 @@ public class GameManager : MonoBehaviour
 
     private void InstantiateCoins()
     {
-        // Coin chance is the literal 0.7, not coinsPercent.
-        if (Random.value < 0.7f)
+        if (Random.value < coinsPercent)
         {
             GameObject go_coin= Instantiate(coin, coinsTf.localPosition, coinsTf.localRotation);
             go_coin.transform.SetParent(CurrentCylinder().transform);
