@@ -95,6 +95,7 @@ public class Global_Script : MonoBehaviour
     public GameObject pause_menubtn;
 
     public static bool shakeSwitch = false; 
+    private int shakeHole_Index;
     int Advertisement_call = 0;
 
 
@@ -529,6 +530,7 @@ public class Global_Script : MonoBehaviour
                                         // shakeSwitch is read in FixedUpdate to shake the camera
                                         // once toward the side of the hole.
                                         shakeSwitch = true;
+                                        shakeHole_Index = HoleGetIn_Index;
                                         if (TwinkleParticle_intobj != null)
                                         {
                                             TwinkleIndex = 0;
@@ -996,7 +998,7 @@ public class Global_Script : MonoBehaviour
         // switch is cleared so each hit shakes once.
         if (shakeSwitch && RollerBallCount != 0)
         {
-            if (HoleGetIn_Index == 1)
+            if (shakeHole_Index == 1)
             {
                 Camera.main.GetComponent<Animation>().Play("CamShake_left");
                 shakeSwitch = false;
