@@ -20,8 +20,7 @@ public class PlayTests
         Assert.Equal(9.1f, output.Shown("ball1")[1].Vector("velocity")[2], 3);
         Assert.Contains("> show ball2\nno object ball2\n", output);
         // Past the pass box the ball flies on from where it crossed: no frame outruns its speed.
-        float[] z = output.Shown("ball1").Skip(1).Select(l => l.Vector("at")[2]).ToArray();
-        Assert.All(z.Zip(z.Skip(1), (a, b) => b - a), step => Assert.InRange(step, 0, 9.1f * 0.02f + 0.001f));
+        output.Shown("ball1").Skip(1).NeverOutruns(9.1f);
         Assert.Contains("title_tex8", output.Printed("show Title5"));
         Assert.Single(output.Shown("ball2"));
         Assert.Equal("> screen\n" + string.Format(Results, 180, 180), output.Printed("screen"));
@@ -175,8 +174,7 @@ public class PlayTests
 
         Assert.Contains("sound: clips3", output.Printed("swipe 240 100 240 400"));
         Assert.Equal(8.2f, output.Shown("ball1")[0].Vector("velocity")[2], 3);
-        float[] z = output.Shown("ball1").Select(l => l.Vector("at")[2]).ToArray();
-        Assert.All(z.Zip(z.Skip(1), (a, b) => b - a), step => Assert.InRange(step, 0, 8.2f * 0.02f + 0.001f));
+        output.Shown("ball1").NeverOutruns(8.2f);
         Assert.Contains("title_tex8", output.Printed("show Title5"));
         Assert.Contains("sound: clips1", output.Printed("collide ball1 Plane"));
         float[] wide = output.Printed("show ball2").Vector("velocity");

@@ -78,6 +78,13 @@ static class Session
         return new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, CultureInfo.InvariantCulture)).ToArray();
     }
 
+    /// <summary>A ball shown frame by frame goes forward, in each frame (0.02 s) no farther than the speed given takes it.</summary>
+    public static void NeverOutruns(this IEnumerable<string> shown, float speed)
+    {
+        float[] z = shown.Select(l => l.Vector("at")[2]).ToArray();
+        Assert.All(z.Zip(z.Skip(1), (a, b) => b - a), step => Assert.InRange(step, 0, speed * 0.02f + 0.001f));
+    }
+
     /// <summary>The scores that the four digit meshes showed, one for each `show Title0` … `Title3`.</summary>
     public static int[] Scores(this string output)
     {
