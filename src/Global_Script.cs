@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class Global_Script : MonoBehaviour
 {
-    const int gameState_Revive = 5;
+    const int gamestate_Revive = 5;
     bool sureToDie = false;
     float reviveTime = 5f;
     int reviveBallsNum = 3;//reborn with 3 balls
@@ -26,7 +26,7 @@ public class Global_Script : MonoBehaviour
  
 
     public static int Score_Current = 0;
-    public static int Scorebouns = 1;
+    public static int ScoreBonus = 1;
     public static int EscapeCount = 0;
 
     public GameObject RollerBall;
@@ -65,7 +65,7 @@ public class Global_Script : MonoBehaviour
     private bool Progressive_gameover_bool = false;
     public GameObject Progressive_gameover_highScore;
 
-    private int int_Move = 0;
+    private int goalMoveStep = 0;
     public Transform Move_p1;
     public Transform Move_p2;
     public Transform Move_p3;
@@ -106,7 +106,7 @@ public class Global_Script : MonoBehaviour
     public static bool Play_Jindong = false;
     public static bool Play_DiaoLuo = false;
     public static bool Play_Zhuangji = false;
-    int temp_Prefs = 0;
+    int modeFirstCount = 0;
     public static Vector2 Start_pos;
     public static Vector2 End_pos;
     Vector3 test_acce;
@@ -117,8 +117,8 @@ public class Global_Script : MonoBehaviour
     {
         // The trail material follows the saved scene texture choice. Scene values 0 and 3 share
         // trailmats[2]. An unknown value leaves the material unset.
-        int t= PlayerPrefs.GetInt("SceneTexture", 0);
-        switch (t)
+        int sceneTexture = PlayerPrefs.GetInt("SceneTexture", 0);
+        switch (sceneTexture)
         {
             case 0: rollerball_trailmat = trailmats[2]; break;
             case 1: rollerball_trailmat = trailmats[0]; break;
@@ -152,7 +152,7 @@ public class Global_Script : MonoBehaviour
         EscapeCount = 0;//GameOver escape flag
         Time.timeScale = 1;//time
         Score_Current = 0;//score
-        Scorebouns = 1;//times
+        ScoreBonus = 1;//times
         RollerBallCount = 9;
         Can_Initball = true;
         Latest_rollerball = null;//TemphasGotInHole
@@ -162,7 +162,7 @@ public class Global_Script : MonoBehaviour
         HoleGetIn_Index = 0;
         JinqiuParticle_intobj = null;
         Particle_time = 0;
-        int_Move = 0;
+        goalMoveStep = 0;
         Animation_Over = false;
         Progressive_CurrentLevel = 0;
         // The progressive target grows by 100 per level, so level 0 needs 300 points and level 6
@@ -175,7 +175,7 @@ public class Global_Script : MonoBehaviour
         MyAudio = this.gameObject.GetComponent<AudioSource>();
         Progressive_nextGoal_bool = false;
         Progressive_gameover_bool = false;
-        temp_Prefs = 0;
+        modeFirstCount = 0;
     }
 
     /// <summary>
@@ -220,7 +220,7 @@ public class Global_Script : MonoBehaviour
             // This is the revive countdown state. It is not listed among states 1 to 4 above. It
             // ends in game over after reviveTime seconds unless a rewarded video brings the player
             // back.
-            case gameState_Revive:
+            case gamestate_Revive:
                 if(Input.GetKeyDown(KeyCode.Q)){
                     Debug.Log("You press a Q, Sir!");
                 }
@@ -240,10 +240,9 @@ public class Global_Script : MonoBehaviour
                 }
 
                 timeSinceRevive += Time.deltaTime;
-                // The fill drops from 1 to 0 over reviveTime. The text counts down 5, 4 … 1 and
-                // uses the literal 5, so it must match reviveTime.
+                // The fill drops from 1 to 0 over reviveTime, and the text counts down 5, 4 … 1.
                 ReviveUIController.instance.cdImg.fillAmount = (reviveTime - timeSinceRevive) / reviveTime;
-                ReviveUIController.instance.cdTxt.text = Mathf.Ceil(5-timeSinceRevive).ToString(); 
+                ReviveUIController.instance.cdTxt.text = Mathf.Ceil(reviveTime - timeSinceRevive).ToString(); 
 
                 if(timeSinceRevive >= reviveTime){
                     timeSinceRevive = 0f;
@@ -271,7 +270,7 @@ public class Global_Script : MonoBehaviour
                     Input_acceleration = 0;
                     EscapeCount = 0;//GameOver escape flag
                     Score_Current = 0;//score
-                    Scorebouns = 1;//times
+                    ScoreBonus = 1;//times
                     RollerBallCount = 9;
                     Can_Initball = true;
                     Latest_rollerball = null;//TemphasGotInHole
@@ -283,7 +282,7 @@ public class Global_Script : MonoBehaviour
                     HoleGetIn_Index = 0;
                     Particle_time = 0;
                     AfterJinQiuParticle_flag= false;
-                    int_Move = 0;
+                    goalMoveStep = 0;
                     Animation_Over = false;
                     // The target is recomputed from the level kept across games, so a progressive
                     // success carries the higher target into the next start.
@@ -291,7 +290,7 @@ public class Global_Script : MonoBehaviour
                     yourscore_label.text = "";
                     nextgoal_label.text = "";
                     Advertisement_call = 0;
-                    temp_Prefs = 0;
+                    modeFirstCount = 0;
                     Camera.main.GetComponent<Animation>().Play("MoveBack");
                     Play_Once = false;
                     if (loading_Script.SoundOn)
@@ -439,7 +438,7 @@ public class Global_Script : MonoBehaviour
                                 // the R key chose death (sureToDie). The break leaves the switch
                                 // before the game-over camera move.
                                 if(!sureToDie && ProgressiveMode && Score_Current < Progressive_CurrentLevel_NeedScore && notYetRevive){
-                                    GameState = gameState_Revive;
+                                    GameState = gamestate_Revive;
                                     break;
                                 }
                                 // These flags are restored here so the next run may offer a revive
@@ -479,7 +478,7 @@ public class Global_Script : MonoBehaviour
                                 }
                                 // Hole 6 scores 20 times the multiplier. For example, multiplier 3
                                 // gives 60.
-                                Score_Current = Score_Current + 20 * Scorebouns;
+                                Score_Current = Score_Current + 20 * ScoreBonus;
                                 if (TwinkleParticle_intobj != null)
                                 {
                                     TwinkleIndex = 0;
@@ -498,7 +497,7 @@ public class Global_Script : MonoBehaviour
                                         Play_Once = true;
                                     }
                                 }
-                                Score_Current = Score_Current + 10 * Scorebouns;
+                                Score_Current = Score_Current + 10 * ScoreBonus;
                                 if (TwinkleParticle_intobj != null)
                                 {
                                     TwinkleIndex = 0;
@@ -508,7 +507,7 @@ public class Global_Script : MonoBehaviour
                             }
                             else if (HoleGetIn_Index == 8)
                             {
-                                Score_Current = Score_Current + 0 * Scorebouns;
+                                Score_Current = Score_Current + 0 * ScoreBonus;
                                 if (TwinkleParticle_intobj != null)
                                 {
                                     TwinkleIndex = 0;
@@ -552,34 +551,34 @@ public class Global_Script : MonoBehaviour
                                         }
                                         if (HoleGetIn_Index == 1)
                                         {
-                                            Scorebouns++;
+                                            ScoreBonus++;
                                             InitJinqiuParticle(3);
                                             AfterJinQiuParticle_flag = true;
 
                                         }
                                         else if (HoleGetIn_Index == 2)
                                         {
-                                            Scorebouns++;
+                                            ScoreBonus++;
                                             InitJinqiuParticle(4);
                                             AfterJinQiuParticle_flag = true;
                                         }
                                         else if (HoleGetIn_Index == 3)
                                         {
-                                            Scorebouns++;
+                                            ScoreBonus++;
                                             InitJinqiuParticle(2);
                                             AfterJinQiuParticle_flag = true;
 
                                         }
                                         else if (HoleGetIn_Index == 4)
                                         {
-                                            Scorebouns++;
+                                            ScoreBonus++;
                                             InitJinqiuParticle(1);
                                             AfterJinQiuParticle_flag = true;
 
                                         }
                                         else if (HoleGetIn_Index == 5)
                                         {
-                                            Scorebouns++;
+                                            ScoreBonus++;
                                             InitJinqiuParticle(0);
                                             AfterJinQiuParticle_flag = true;
 
@@ -746,23 +745,23 @@ public class Global_Script : MonoBehaviour
                                 // scores 200.
                                 if (HoleGetIn_Index == 1)
                                 {
-                                    Score_Current = Score_Current + 100 * Scorebouns;
+                                    Score_Current = Score_Current + 100 * ScoreBonus;
                                 }
                                 else if (HoleGetIn_Index == 2)
                                 {
-                                    Score_Current = Score_Current + 100 * Scorebouns;
+                                    Score_Current = Score_Current + 100 * ScoreBonus;
                                 }
                                 else if (HoleGetIn_Index == 3)
                                 {
-                                    Score_Current = Score_Current + 50 * Scorebouns;
+                                    Score_Current = Score_Current + 50 * ScoreBonus;
                                 }
                                 else if (HoleGetIn_Index == 4)
                                 {
-                                    Score_Current = Score_Current + 40 * Scorebouns;
+                                    Score_Current = Score_Current + 40 * ScoreBonus;
                                 }
                                 else
                                 {
-                                    Score_Current = Score_Current + 30 * Scorebouns;
+                                    Score_Current = Score_Current + 30 * ScoreBonus;
                                 }
 
                                 HoleGetIn_Index = 0;
@@ -821,9 +820,9 @@ public class Global_Script : MonoBehaviour
                         {
                             for (int i = 0; i < AllRollerBall.Count; i++)
                             {
-                                GameObject test = AllRollerBall[i] as GameObject;
-                                Destroy(test);
-                                AllRollerBall.Remove(test);
+                                GameObject ball = AllRollerBall[i] as GameObject;
+                                Destroy(ball);
+                                AllRollerBall.Remove(ball);
                             }
                         }
                         else
@@ -848,15 +847,15 @@ public class Global_Script : MonoBehaviour
                                     // interstitial is shown on counts 3, 5, 7 and so on up to 19,
                                     // and then after every game.
                                     PlayerPrefs.SetInt("ModeFirst", PlayerPrefs.GetInt("ModeFirst", 0) + 1);
-                                    temp_Prefs = PlayerPrefs.GetInt("ModeFirst", 0);
-                                    if (temp_Prefs >= 3 && temp_Prefs <= 19)
+                                    modeFirstCount = PlayerPrefs.GetInt("ModeFirst", 0);
+                                    if (modeFirstCount >= 3 && modeFirstCount <= 19)
                                     {
-                                        if ((temp_Prefs - 1) % 2 == 0)
+                                        if ((modeFirstCount - 1) % 2 == 0)
                                         {
                                             Nativebridge.Instance.ShowInterstitialAd();
                                         }
                                     }
-                                    else if (temp_Prefs > 19)
+                                    else if (modeFirstCount > 19)
                                     {
                                         Nativebridge.Instance.ShowInterstitialAd();
                                     }
@@ -952,11 +951,11 @@ public class Global_Script : MonoBehaviour
         title_mat[6].mainTexture = title_tex[10];
         // A multiplier below 10 is shown as its digit. From 10 upward the digit slot shows the 0
         // texture.
-        if (Scorebouns < 10)
+        if (ScoreBonus < 10)
         {
-            title_mat[7].mainTexture = title_tex[Scorebouns];
+            title_mat[7].mainTexture = title_tex[ScoreBonus];
         }
-        else { title_mat[7].mainTexture = title_tex[0]; };
+        else { title_mat[7].mainTexture = title_tex[0]; }
         // Escape on the game-over screen returns to the main scene, but only after the camera
         // animation has stopped.
         if (GameState == gamestate_GameOver)
@@ -1021,10 +1020,9 @@ public class Global_Script : MonoBehaviour
     /// </summary>
     private void Init_ball()
     {
-        GameObject InitBall;
-        InitBall = Instantiate(RollerBall, new Vector3(0.01f, 1.2f, -3.5f), Quaternion.Euler(0, 0, 0));
-        InitBall.name = string.Format("ball" + (10 - RollerBallCount).ToString());
-        (InitBall.GetComponent<TrailRenderer>() as Renderer).material = rollerball_trailmat;
+        GameObject InitBall = Instantiate(RollerBall, new Vector3(0.01f, 1.2f, -3.5f), Quaternion.Euler(0, 0, 0));
+        InitBall.name = "ball" + (10 - RollerBallCount);
+        InitBall.GetComponent<TrailRenderer>().material = rollerball_trailmat;
         AllRollerBall.Add(InitBall);
         Latest_rollerball = InitBall;
 
@@ -1037,16 +1035,15 @@ public class Global_Script : MonoBehaviour
     }
     private void InitJinqiuParticle(int index)
     {
-        GameObject JinqiuParticle_intobj1 = Instantiate(JinqiuParticle[index]);
-        JinqiuParticle_intobj = JinqiuParticle_intobj1;
+        JinqiuParticle_intobj = Instantiate(JinqiuParticle[index]);
     }
     /// <summary>
-    /// This chooses the next flashing hole with 25% each among the four holes other than flag. It
+    /// This chooses the next flashing hole with 25% each among the four holes other than enteredHole. It
     /// sets TwinkleIndex to the hole and spawns the matching particle.
     /// </summary>
-    private void ContinueTwinkle(int flag)
+    private void ContinueTwinkle(int enteredHole)
     {
-        if (flag == 1)
+        if (enteredHole == 1)
         {
             Random_twinkle = UnityEngine.Random.Range(1, 101);//[,)
             if (Random_twinkle >= 1 && Random_twinkle <= 25)
@@ -1070,7 +1067,7 @@ public class Global_Script : MonoBehaviour
                 InitTwinkleParticle(0);
             }
         }
-        else if (flag == 2)
+        else if (enteredHole == 2)
         {
             Random_twinkle = UnityEngine.Random.Range(1, 101);//[,)
             if (Random_twinkle >= 1 && Random_twinkle <= 25)
@@ -1094,7 +1091,7 @@ public class Global_Script : MonoBehaviour
                 InitTwinkleParticle(0);
             }
         }
-        else if (flag == 3)
+        else if (enteredHole == 3)
         {
             Random_twinkle = UnityEngine.Random.Range(1, 101);//[,)
             if (Random_twinkle >= 1 && Random_twinkle <= 25)
@@ -1118,7 +1115,7 @@ public class Global_Script : MonoBehaviour
                 InitTwinkleParticle(0);
             }
         }
-        else if (flag == 4)
+        else if (enteredHole == 4)
         {
             Random_twinkle = UnityEngine.Random.Range(1, 101);//[,)
             if (Random_twinkle >= 1 && Random_twinkle <= 25)
@@ -1168,10 +1165,10 @@ public class Global_Script : MonoBehaviour
         }
     }
     /// <summary>
-    /// This is a per-frame step machine driven by int_Move. At 0 it replaces any old tween with a
+    /// This is a per-frame step machine driven by goalMoveStep. At 0 it replaces any old tween with a
     /// 0.8 s move from Move_p1 to Move_p2. At 1 it waits for that tween to disable itself and then
     /// removes it. At 2 it adds a 1.3 s move from Move_p2 to Move_p3 and reports the end through
-    /// Animation_Over. int_Move and Animation_Over must be reset to 0 and false before each new
+    /// Animation_Over. goalMoveStep and Animation_Over must be reset to 0 and false before each new
     /// goal display.
     /// </summary>
     private void AnimationGoalThree()
@@ -1180,12 +1177,12 @@ public class Global_Script : MonoBehaviour
         // run against a stalled tween.
         if (Time.timeScale != 0)
         {
-            if (Animation_goal.GetComponent<TweenTransform>() != null && int_Move == 0)
+            if (Animation_goal.GetComponent<TweenTransform>() != null && goalMoveStep == 0)
             {
                 Destroy(Animation_goal.GetComponent<TweenTransform>());
                 Destroy(Animation_score_three.GetComponent<TweenTransform>());
             }
-            if (Animation_goal.GetComponent<TweenTransform>() == null && int_Move == 0)
+            if (Animation_goal.GetComponent<TweenTransform>() == null && goalMoveStep == 0)
             {
                 Animation_goal.AddComponent<TweenTransform>();
                 Animation_score_three.AddComponent<TweenTransform>();
@@ -1199,15 +1196,15 @@ public class Global_Script : MonoBehaviour
                 Animation_score_three.GetComponent<TweenTransform>().from = Move_p1;
                 Animation_goal.GetComponent<TweenTransform>().to = Move_p2;
                 Animation_score_three.GetComponent<TweenTransform>().to = Move_p2;
-                int_Move = 1;
+                goalMoveStep = 1;
             }
-            if (Animation_goal.GetComponent<TweenTransform>() != null && Animation_goal.GetComponent<TweenTransform>().enabled == false && int_Move == 1)
+            if (Animation_goal.GetComponent<TweenTransform>() != null && Animation_goal.GetComponent<TweenTransform>().enabled == false && goalMoveStep == 1)
             {
                 Destroy(Animation_goal.GetComponent<TweenTransform>());
                 Destroy(Animation_score_three.GetComponent<TweenTransform>());
-                int_Move = 2;
+                goalMoveStep = 2;
             }
-            if (int_Move == 2)
+            if (goalMoveStep == 2)
             {
                 if (Animation_goal.GetComponent<TweenTransform>() == null)
                 {
@@ -1241,12 +1238,12 @@ public class Global_Script : MonoBehaviour
     {
         if (Time.timeScale != 0)
         {
-            if (Animation_goal.GetComponent<TweenTransform>() != null && int_Move == 0)
+            if (Animation_goal.GetComponent<TweenTransform>() != null && goalMoveStep == 0)
             {
                 Destroy(Animation_goal.GetComponent<TweenTransform>());
                 Destroy(Animation_score_four.GetComponent<TweenTransform>());
             }
-            if (Animation_goal.GetComponent<TweenTransform>() == null && int_Move == 0)
+            if (Animation_goal.GetComponent<TweenTransform>() == null && goalMoveStep == 0)
             {
                 Animation_goal.AddComponent<TweenTransform>();
                 Animation_score_four.AddComponent<TweenTransform>();
@@ -1260,15 +1257,15 @@ public class Global_Script : MonoBehaviour
                 Animation_score_four.GetComponent<TweenTransform>().from = Move_p1;
                 Animation_goal.GetComponent<TweenTransform>().to = Move_p2;
                 Animation_score_four.GetComponent<TweenTransform>().to = Move_p2;
-                int_Move = 1;
+                goalMoveStep = 1;
             }
-            if (Animation_goal.GetComponent<TweenTransform>() != null && Animation_goal.GetComponent<TweenTransform>().enabled == false && int_Move == 1)
+            if (Animation_goal.GetComponent<TweenTransform>() != null && Animation_goal.GetComponent<TweenTransform>().enabled == false && goalMoveStep == 1)
             {
                 Destroy(Animation_goal.GetComponent<TweenTransform>());
                 Destroy(Animation_score_four.GetComponent<TweenTransform>());
-                int_Move = 2;
+                goalMoveStep = 2;
             }
-            if (int_Move == 2)
+            if (goalMoveStep == 2)
             {
                 if (Animation_goal.GetComponent<TweenTransform>() == null)
                 {
@@ -1298,18 +1295,18 @@ public class Global_Script : MonoBehaviour
     /// </summary>
     private bool GameOverJudge()
     {
-        bool flag = false;
-        foreach (GameObject gameover in AllRollerBall)
+        bool ballOnBoard = false;
+        foreach (GameObject ball in AllRollerBall)
         {
-            if (gameover.transform.localPosition.y > 0.5)
+            if (ball.transform.localPosition.y > 0.5)
             {
-                test_whichballkazhu = gameover;
-                flag = true;
+                test_whichballkazhu = ball;
+                ballOnBoard = true;
                 break;
             }
 
         }
-        return flag;
+        return ballOnBoard;
     }
     /// <summary>
     /// Pause items are slid onscreen by moving them 3000 units left of their remembered positions.
@@ -1343,7 +1340,7 @@ public class Global_Script : MonoBehaviour
             pause_gravityonbtn.transform.localPosition = GameSceneRemberPosition.pause_gravityonbtn_pos;
         }
 
-        pause_handling.transform.localPosition = GameSceneRemberPosition.pause_handling_pos - new Vector3(3000, 0, 0); ;
+        pause_handling.transform.localPosition = GameSceneRemberPosition.pause_handling_pos - new Vector3(3000, 0, 0);
         if (loading_Script.ShowTrailOn)
         {
             pause_handlingonbtn.transform.localPosition = GameSceneRemberPosition.pause_handlingonbtn_pos - new Vector3(3000, 0, 0);
@@ -1386,7 +1383,6 @@ public class Global_Script : MonoBehaviour
     {
         pause_btn.SetActive(false);
         scoreboardoffset.transform.localPosition = GameSceneRemberPosition.ScoreBoardoffset_pos - new Vector3(3000, 0, 0);
-        ScoreBoard_yourscore.text = Score_Current.ToString();
         ScoreBoard_yourscore.text = Score_Current.ToString();
         highScoreJudge();
     }
