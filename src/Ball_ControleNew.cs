@@ -554,9 +554,9 @@ public class Ball_ControleNew : MonoBehaviour
                 {
                     dv = new Vector3(0, dv.y, 7.2f);
                 }
-                else if (Mathf.Abs(dv.z) < 5)
+                else if (Mathf.Abs(dv.z) < MIN_BALL_VELOCITY_Z)
                 {
-                    dv.z = 5;
+                    dv.z = MIN_BALL_VELOCITY_Z;
                 }
 
                 dv = new Vector3(0, dv.y, dv.z);
@@ -595,9 +595,9 @@ public class Ball_ControleNew : MonoBehaviour
                 {
                     dv.z = MAX_BALL_VELOCITY_Z;
                 }
-                if (dv.z <= 5)
+                if (dv.z <= MIN_BALL_VELOCITY_Z)
                 {
-                    dv.z = 5;
+                    dv.z = MIN_BALL_VELOCITY_Z;
                 }
                 if (dv.x > MAX_BALL_VELOCITY_X)
                 {
@@ -704,7 +704,7 @@ public class Ball_ControleNew : MonoBehaviour
     {
         // Maps screen x from 0..width onto -0.4..0.4, then clamps it between the two InitPoint
         // markers. Example: the screen middle gives 0.
-        float initPosX = -0.4f + 0.8f * (posX / (float)Screen.width);
+        float initPosX = -0.4f + 0.8f * (posX / Screen.width);
         if (initPosX < ballInitPosLeft.position.x)
         {
             initPosX = ballInitPosLeft.position.x;
@@ -743,12 +743,12 @@ public class Ball_ControleNew : MonoBehaviour
         float sinValue = Mathf.Abs(Mathf.Sin(Mathf.Deg2Rad * railWay.transform.rotation.eulerAngles.x));
         // lastFramePos is the same live transform, already past passBox, so tc above is counted
         // back from the current position.
-        float y = v0 * delta - Physics.gravity.y * cosValue * delta * delta;
+        float rampDistance = v0 * delta - Physics.gravity.y * cosValue * delta * delta;
 
         transform.position = new Vector3(
             curFramePos.position.x,
-            lastFramePos.position.y + y * sinValue + BALL_RADIUS * cosValue,
-            passBox.position.z + y * cosValue - BALL_RADIUS * sinValue
+            lastFramePos.position.y + rampDistance * sinValue + BALL_RADIUS * cosValue,
+            passBox.position.z + rampDistance * cosValue - BALL_RADIUS * sinValue
         );
 
         // The y velocity gets the 0.95 factor and FLY_Z_SENSIVITY, z gets FLY_Z_SENSIVITY, and x
@@ -764,14 +764,14 @@ public class Ball_ControleNew : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        string DD = collision.transform.name;
+        string hitName = collision.transform.name;
         // Walls named "left" or "right" flip and damp sideways speed and boost forward speed. The
         // factors are 0.75 and 1.2 in swipe mode, and 0.65 and 1.1 in trail mode.
-        if (DD.CompareTo("left") == 0 || DD.CompareTo("right") == 0)
+        if (hitName.CompareTo("left") == 0 || hitName.CompareTo("right") == 0)
         {
             if (!loading_Script.ShowTrailOn)
             {
-                if (DD.CompareTo("left") == 0 || DD.CompareTo("right") == 0)
+                if (hitName.CompareTo("left") == 0 || hitName.CompareTo("right") == 0)
                 {
                     transform.GetComponent<Rigidbody>().velocity = new Vector3(
                         -transform.GetComponent<Rigidbody>().velocity.x * 0.75f,
@@ -782,7 +782,7 @@ public class Ball_ControleNew : MonoBehaviour
             }
             else if (loading_Script.ShowTrailOn)
             {
-                if (DD.CompareTo("left") == 0 || DD.CompareTo("right") == 0)
+                if (hitName.CompareTo("left") == 0 || hitName.CompareTo("right") == 0)
                 {
                     transform.GetComponent<Rigidbody>().velocity = new Vector3(
                         -transform.GetComponent<Rigidbody>().velocity.x * 0.65f,
