@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ball state machine, moving from Prepare through JudgeBall, FickBall and DuringRuning to Flying.
+/// Ball state machine, moving from Prepare through JudgeBall, FlickBall and DuringRuning to Flying.
 /// It runs in FixedUpdate so that forces are applied in physics steps.
 /// </summary>
 public class Player_Script : MonoBehaviour {
@@ -9,7 +9,7 @@ public class Player_Script : MonoBehaviour {
 	private int Ball_gamestate;
 	private const int gamestate_Prepare = 1;
 	private const int gamestate_JudgeBall = 2;
-	private const int gamestate_FickBall = 3;
+	private const int gamestate_FlickBall = 3;
 	private const int gamestate_DuringRuning = 4;
 	private const int gamestate_Flying = 5;
 	private TrailRenderer trail;
@@ -81,7 +81,7 @@ public class Player_Script : MonoBehaviour {
 		if(ballInitPosRight == null){
 			ballInitPosRight = GameObject.Find ("InitPoint_Right").transform;
 		}
-		Ball_gamestate = 1;
+		Ball_gamestate = gamestate_Prepare;
 		// Kinematic until the flick is judged, so the ball stays at its start point and ignores
 		// physics.
 		transform.GetComponent<Rigidbody>().isKinematic = true;
@@ -136,9 +136,9 @@ public class Player_Script : MonoBehaviour {
 			transform.localPosition = new Vector3(getPosX2(Screen.width>300?Start_pos.x:((int)((Start_pos.x+60)/120)*120)),transform.localPosition.y, transform.localPosition.z);
 			// Physics is switched on only after the ball has been placed at its launch x.
 			transform.GetComponent<Rigidbody>().isKinematic = false;
-			Ball_gamestate = gamestate_FickBall;
+			Ball_gamestate = gamestate_FlickBall;
 			break;
-		case gamestate_FickBall:
+		case gamestate_FlickBall:
 			if(!loading_Script.ShowTrailOn){
 				trail.enabled = false;
 			}
@@ -240,15 +240,15 @@ public class Player_Script : MonoBehaviour {
 		Global_Script.End_pos=end;
 
 		float flickTimeDelta = fingerEndTimeTic - fingerStartTimeTic;
-		float pressForceLeft = end.x - start.x;
-		float pressForceRight = end.y - start.y;
+		float deltaX = end.x - start.x;
+		float deltaY = end.y - start.y;
 		test_deltTime = flickTimeDelta;
-		test_deltax = pressForceLeft;
-		test_deltaz = pressForceRight;
+		test_deltax = deltaX;
+		test_deltaz = deltaY;
 		// Force is the swipe distance divided by its duration, so faster flicks push harder. If
 		// the duration is zero, the result is infinite before clamping.
-		float press_X = pressForceLeft * PRESS_X_SENSIVITY / flickTimeDelta;
-		float press_Z = pressForceRight * PRESS_Z_SENSIVITY / flickTimeDelta;
+		float press_X = deltaX * PRESS_X_SENSIVITY / flickTimeDelta;
+		float press_Z = deltaY * PRESS_Z_SENSIVITY / flickTimeDelta;
 		if(Screen.width!=GlobalDefine.STANDARD_SCREEN_WIDTH||Screen.height!=GlobalDefine.STANDARD_SCREEN_HEIGHT){
 			// Rescales the force to the 480x800 reference screen, so the same physical swipe gives
 			// similar force on any screen.
@@ -273,11 +273,11 @@ public class Player_Script : MonoBehaviour {
 		test_zforce = press_Z;
 		flickEndTime = Time.time;
 		GetComponent<Rigidbody>().AddForce(press_X,0,press_Z);
-		Vector3 temp=new Vector3(press_Z,0,-press_X);
+		Vector3 dir=new Vector3(press_Z,0,-press_X);
 		GetComponent<Rigidbody>().maxAngularVelocity = 20;
 		// Spin magnitude grows from 30 at the minimum forward force to 50 at the maximum. Its axis
 		// is perpendicular to the push, which makes the ball roll.
-		GetComponent<Rigidbody>().AddTorque (temp.normalized*(30+(press_Z-MIN_PRESS_FORCE_Z)*20/(MAX_PRESS_FORCE_Z-MIN_PRESS_FORCE_Z)));            
+		GetComponent<Rigidbody>().AddTorque (dir.normalized*(30+(press_Z-MIN_PRESS_FORCE_Z)*20/(MAX_PRESS_FORCE_Z-MIN_PRESS_FORCE_Z)));            
 		
 		startFlag = false;
 	}
@@ -318,10 +318,9 @@ public class Player_Script : MonoBehaviour {
 		// components.
 		float normalX = Mathf.Abs (Mathf.Cos (Mathf.Deg2Rad * railway.transform.rotation.eulerAngles.x));
 		float normalZ = Mathf.Abs (Mathf.Sin (Mathf.Deg2Rad * railway.transform.rotation.eulerAngles.x));
-		float boxVel_x;
-		boxVel_x = vel_z*Timespan - Physics.gravity.y*normalX*Timespan*Timespan*0.5f;
+		float rampDistance = vel_z*Timespan - Physics.gravity.y*normalX*Timespan*Timespan*0.5f;
 		//Change Position
-		transform.position = new Vector3 (curFramePos.transform.position.x, lastFramePos.transform.position.y+ boxVel_x*normalZ + BALL_RADIUS*normalX, passbox.transform.position.z+boxVel_x*normalX - BALL_RADIUS*normalZ);
+		transform.position = new Vector3 (curFramePos.transform.position.x, lastFramePos.transform.position.y+ rampDistance*normalZ + BALL_RADIUS*normalX, passbox.transform.position.z+rampDistance*normalX - BALL_RADIUS*normalZ);
 		pos = transform.position;
 		//Change Velocity
 		GetComponent<Rigidbody>().velocity = new Vector3 (GetComponent<Rigidbody>().velocity.x, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalZ*FLY_Z_SENSIVITY, (vel_z - Physics.gravity.y*normalZ*Timespan)*normalX*FLY_Z_SENSIVITY);
