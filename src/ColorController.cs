@@ -308,11 +308,11 @@ public class ColorController : MonoBehaviour
         {
             // The fog takes the background material's colour so that it blends into the
             // background.
-            fogImage.GetComponent<Image>().color = backGroundMaterials[currentColorSet].color;
+            fogImage.color = backGroundMaterials[currentColorSet].color;
         }
         if (gameFogImage != null)
         {
-            gameFogImage.GetComponent<Image>().color = backGroundMaterials[currentColorSet].color;
+            gameFogImage.color = backGroundMaterials[currentColorSet].color;
         }
     }
     #endregion
@@ -331,10 +331,8 @@ public class ColorController : MonoBehaviour
         sphere.GetComponent<SmokePlume>().TrailData.TrailMaterial = trailMaterials[sphereMatNumber];// set trail's material
 
         // change trail nunmber
-        float trailNum = ((float)(sphereMatNumber / 4)) * 0.02f;
-        // Integer division happens before the cast: indices 0–3 give 0, 4–7 give 0.02, and 8–11
-        // give 0.04.
-        sphere.GetComponent<SmokePlume>().RandomForceScale = trailNum;
+        // Integer division: indices 0–3 give 0, 4–7 give 0.02, and 8–11 give 0.04.
+        sphere.GetComponent<SmokePlume>().RandomForceScale = sphereMatNumber / 4 * 0.02f;
     }
     #endregion
 
