@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CylinderSelectionPanel : MonoBehaviour
 {
-    public static CylinderSelectionPanel instanciate;
+    public static CylinderSelectionPanel instance;
 
     private int cylinderBtnIndex;
 
@@ -14,7 +14,7 @@ public class CylinderSelectionPanel : MonoBehaviour
 
     private void Awake()
     {
-        instanciate = this;
+        instance = this;
     }
 
     // Start is called before the first frame update

@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class SphereSelectionPanel : MonoBehaviour
 {
-    public static SphereSelectionPanel instanciate;
+    public static SphereSelectionPanel instance;
 
     private void Awake()
     {
-        instanciate = this;
+        instance = this;
     }
 
     private int sphereBtnIndex;
