@@ -22,10 +22,10 @@ public class ItemClick_Script : MonoBehaviour {
 	private void OnClick () {
 		Nativebridge.Instance.ReportAnalytics ("Button", new EventParams ("buttton", "scene", "0", "chooseView"));
 		if (Mathf.Abs (delta) < 0.5f) {
-			upLoadScene ();
+			loadChosenScene ();
 		}
 	}
-	private void upLoadScene()
+	private void loadChosenScene()
 	{
 		Nativebridge.Instance.ShowBanner (false);
 		ChooseScene_backbtn_pos.transform.localPosition = RemberPosition.ChooseScene_backbtn_pos;

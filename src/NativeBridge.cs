@@ -218,8 +218,7 @@ public class Nativebridge : MonoBehaviour
         Debug.Log("-------nativebridge--------->>IsEnglish");
         if (platform == Platforms.ANDROID)
         {
-            bool check_result = currentActivity.Call<bool>("isEnglish_JALBEVIA");
-            return check_result;
+            return currentActivity.Call<bool>("isEnglish_JALBEVIA");
         }
         else
         {

@@ -39,7 +39,7 @@ public class loading_Script : MonoBehaviour
     public static bool CurrentScene_mainscene, CurrentScene_settingscene, CurrentScene_paimingscene, CurrentScene_ratescene, CurrentScene_choosescene,CurrentScene_quitscene;
 
     public GameObject backmusic_Obj;
-    private GameObject obj;
+    private GameObject backMusic;
 
    /// <summary>
    /// Guards the banner call in Update so it fires once per instance even if the loading branch
@@ -71,10 +71,10 @@ public class loading_Script : MonoBehaviour
         loading_Script.IsPause = false;
         // Reuses a BackMusic object that survived an earlier load instead of making a second music
         // player.
-        obj = GameObject.FindWithTag("BackMusic");
-        if (obj == null)
+        backMusic = GameObject.FindWithTag("BackMusic");
+        if (backMusic == null)
         {
-            obj = (GameObject)Instantiate(backmusic_Obj);
+            backMusic = Instantiate(backmusic_Obj);
         }
 
         // An empty or unknown value counts as sound on, so a first launch with nothing saved
