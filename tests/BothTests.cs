@@ -1,7 +1,7 @@
 using Xunit;
 using static Session;
 
-/// <summary>What both games share: the reset keys and the native bridge (jobs J32 and J33).</summary>
+/// <summary>What both games share: the reset keys and the native bridge.</summary>
 public class BothTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using Xunit;
 using static Session;
 
-/// <summary>The roller ball's menus in MainScene (jobs J1 to J11).</summary>
+/// <summary>The roller ball's menus in MainScene.</summary>
 public class MenuTests
 {
     const string Picker = "  ChooseScene_bg\n  ChooseScene_playbtn\n  ChooseScene_backbtn\n  Scene1\n  Scene2\n  Scene3\n  Scene4\n  Scene5\n";

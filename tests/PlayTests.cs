@@ -1,7 +1,7 @@
 using Xunit;
 using static Session;
 
-/// <summary>The roller ball's play in GameScene (jobs J12 to J22).</summary>
+/// <summary>The roller ball's play in GameScene.</summary>
 public class PlayTests
 {
     const string Results = "  scoreboardoffset\n  ScoreBoard_yourscore \"{0}\"\n  ScoreBoard_alltimehighscore \"{1}\"\n"

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Session;
 
-/// <summary>The rules that the jobs rest on, each through the start.</summary>
+/// <summary>The rules that the game rests on, each through the start.</summary>
 public class RuleTests
 {
     static float[][] BallVelocities(string output)

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Session;
 
-/// <summary>The spiral-tower game (jobs J23 to J31).</summary>
+/// <summary>The spiral-tower game.</summary>
 public class SpiralTests
 {
     const string Start = "click Sphere OnStartButtonClick\n";
